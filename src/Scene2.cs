@@ -9,6 +9,7 @@ public class Scene2 : MonoBehaviour {
     public GameObject Cream1,ind,cream;
     // Use this for initialization
     void Start () {
+        GameManager.Instance.Count_Item = 0;
         Pieces[0].transform.DOMove(new Vector3(1.66f, -2.82f, 0), 0.5f).SetEase(Ease.OutBack).SetDelay(0.5f);
         GameObject.Find("Next").transform.DOScale(new Vector3(0.9f, 0.9f, 0), 0.7f).SetEase(Ease.Linear).SetLoops(-1, LoopType.Yoyo);
         StartCoroutine("Move_ind");
