@@ -80,7 +80,7 @@ public static class Program
 		string text = string.Format("{0}: {1}, position {2}, local {3}, scale {4}", name, g.activeInHierarchy ? "active" : "inactive",
 			g.transform.position, g.transform.localPosition, g.transform.localScale);
 		SpriteRenderer sprite = g.GetComponent<SpriteRenderer>();
-		if (sprite != null) text += string.Format(CultureInfo.InvariantCulture, ", alpha {0:0.00}, order {1}", sprite.color.a, sprite.sortingOrder);
+		if (sprite != null) text += string.Format(CultureInfo.InvariantCulture, ", alpha {0:0.00}, order {1}, mask {2}", sprite.color.a, sprite.sortingOrder, sprite.maskInteraction);
 		Image image = g.GetComponent<Image>();
 		if (image != null) text += string.Format(CultureInfo.InvariantCulture, ", image alpha {0:0.00}, fill {1:0.00}", image.color.a, image.fillAmount);
 		Console.WriteLine(text);
