@@ -33,6 +33,12 @@ public class Drag : MonoBehaviour
 		// Old_Pos is one shared slot for every draggable; it always holds the position of the item
 		// most recently pressed, and every wrong drop snaps back to it.
 		GameManager.Instance.Old_Pos = this.transform.position;
+		// Drop zone bounds are read from mydragContainer on press, so the drag and the release
+		// both use them; the object must carry that component or this throws.
+		gx = gameObject.GetComponent<mydragContainer> ().gx;
+		lx = gameObject.GetComponent<mydragContainer> ().lx;
+		gy = gameObject.GetComponent<mydragContainer> ().gy;
+		ly = gameObject.GetComponent<mydragContainer> ().ly;
 		if(gameObject.transform.name == "Bowl"){
 			// Shrinks the stand while the bowl is held; every wrong-drop branch for "Bowl" scales
 			// it back to 1.
@@ -88,8 +94,7 @@ public class Drag : MonoBehaviour
 			// again; a frame without movement takes the else branch and stops the rub sound.
 			if(gameObject.transform.hasChanged){
 				gameObject.transform.hasChanged=false;
-				// Uses gx/lx/gy/ly loaded by the previous OnMouseUp, not this drag's; before any
-				// release they are all 0, so the box is empty and nothing is increased.
+				// Uses gx/lx/gy/ly loaded by this drag's OnMouseDown.
 				if(gameObject.transform.position.x>gx){
 					if(gameObject.transform.position.x<lx){
 						if(gameObject.transform.position.y>gy){
@@ -118,13 +123,6 @@ public class Drag : MonoBehaviour
         {
             ActionUpEvent();
         }
-		// Drop zone bounds are read from mydragContainer on release; the object must carry that
-		// component or this throws.
-		gx = gameObject.GetComponent<mydragContainer> ().gx;
-		lx = gameObject.GetComponent<mydragContainer> ().lx;
-		gy = gameObject.GetComponent<mydragContainer> ().gy;
-		ly = gameObject.GetComponent<mydragContainer> ().ly;
-
 		if(gameObject.transform.tag == "p1"){
 			// All drop tests use strict comparisons, so a position exactly on an edge, such as x
 			// == gx, counts as outside and snaps back.
