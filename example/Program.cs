@@ -43,7 +43,7 @@ public static class Program
 				Input.mouseHeld = false;
 				Engine.Frame();
 				break;
-			case "key":
+			case "key" when w.Length > 1 && w[1] == "escape":
 				Input.keyHeld = KeyCode.Escape;
 				Engine.Frame();
 				Input.keyHeld = KeyCode.None;

@@ -148,7 +148,7 @@ public static class Scenes
 		GameObject next = null;
 		for (int i = 7; i >= 1; i--)
 		{
-			GameObject cream = Make("Cream" + i, -2.4f + 0.35f * i, 0, null);
+			GameObject cream = Make("Cream" + i, -2.4f + 0.35f * i, 0);
 			cream.AddComponent<Image>();
 			cream.AddComponent<creameFillAmount>().enabled = false;
 			GameObject bag = Make("Bag" + i, 7, 0.06f);

@@ -55,7 +55,7 @@ namespace DG.Tweening
 			foreach (Tweener t in all.ToArray())
 			{
 				if (!t.target.gameObject) all.Remove(t);
-				else if (!t.paused && all.Contains(t)) t.Step();
+				else if (!t.paused) t.Step();
 			}
 		}
 

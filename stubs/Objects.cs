@@ -92,8 +92,7 @@ namespace UnityEngine
 			{
 				var method = Engine.Method(m.GetType(), methodName);
 				if (method == null) continue;
-				object result = method.Invoke(m, method.GetParameters().Length == 1 ? new[] { value } : null);
-				if (result is IEnumerator routine) Engine.Run(m, routine);
+				if (Engine.Invoke(method, m, value) is IEnumerator routine) Engine.Run(m, routine);
 			}
 		}
 
@@ -151,8 +150,7 @@ namespace UnityEngine
 		/// <summary>By name, private ones too; runs at once up to its first yield.</summary>
 		public void StartCoroutine(string methodName, object value)
 		{
-			var method = Engine.Method(GetType(), methodName);
-			Engine.Run(this, (IEnumerator)method.Invoke(this, method.GetParameters().Length == 1 ? new[] { value } : null));
+			Engine.Run(this, (IEnumerator)Engine.Invoke(Engine.Method(GetType(), methodName), this, value));
 		}
 	}
 
