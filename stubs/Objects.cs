@@ -163,7 +163,7 @@ namespace UnityEngine
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		/// <summary>The rotation store that DORotate and iTween turn, in degrees.</summary>
 		public Vector3 eulerAngles;
-		/// <summary>Set by any move; the scripts clear it.</summary>
+		/// <summary>Set by any assignment of the position, even of the same value; the scripts clear it.</summary>
 		public bool hasChanged;
 
 		public Vector3 localPosition
@@ -171,7 +171,7 @@ namespace UnityEngine
 			get { return local; }
 			set
 			{
-				if (!value.Equals(local)) hasChanged = true;
+				hasChanged = true;
 				local = value;
 			}
 		}
