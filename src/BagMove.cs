@@ -16,13 +16,15 @@ public class BagMove : MonoBehaviour {
     
      public  void Anim_Complete()
     {
-        // Without LastItem the next object is shown and tweened to NextPos while the bag is
-        // hidden.
+        // Without LastItem the next object, if there is one, is shown and tweened to NextPos
+        // while the bag is hidden.
         if(LastItem == false)
         {
             if(NextObj)
+            {
             NextObj.SetActive(true);
           NextObj.transform.DOMove(NextPos, 0.5f).SetEase(Ease.OutBounce);
+            }
             // The bag is deactivated right after its tween starts, so this slide is not seen
             // unless something re-enables it.
             bag.transform.DOLocalMove(new Vector3(7f, bag.transform.transform.position.y, 0), 0.5f).SetEase(Ease.OutBounce);

@@ -83,6 +83,8 @@ public class Drag : MonoBehaviour
     {
         Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+        // Assigned only when it differs, since any assignment sets hasChanged.
+        if (!transform.position.Equals(curPosition))
         transform.position = curPosition;
         if (ActionMoveEvent != null)
         {

@@ -382,14 +382,13 @@ public class Scene8 : MonoBehaviour
         replay.transform.DOLocalMove(new Vector3(-2.27f, 6f, -1f), 0.3f).SetEase(Ease.OutBack)
         .SetDelay(0.1f);
 
-        // The negative duration is passed to DOTween as it stands.
-        home.transform.DOLocalMove(new Vector3(-0.67f, 6f, 0), -1f).SetEase(Ease.OutBounce)
+        home.transform.DOLocalMove(new Vector3(-0.67f, 6f, 0), 1f).SetEase(Ease.OutBounce)
         .SetDelay(0.2f);
 
-        rate.transform.DOLocalMove(new Vector3(0.88f, 6f, 0), -1f).SetEase(Ease.OutBack)
+        rate.transform.DOLocalMove(new Vector3(0.88f, 6f, 0), 1f).SetEase(Ease.OutBack)
         .SetDelay(0.2f);
 
-        eat_again.transform.DOLocalMove(new Vector3(2.4f, 6f, 0), -1f).SetEase(Ease.OutBounce)
+        eat_again.transform.DOLocalMove(new Vector3(2.4f, 6f, 0), 1f).SetEase(Ease.OutBounce)
         .SetDelay(0.2f);
 
         GameObject.Find("click_S").GetComponent<AudioSource>().Play();

@@ -30,7 +30,7 @@ public class myPiceWork : MonoBehaviour {
       
         if (cream)
         {
-            // Enabling the script triggers its OnEnable, which resets the shared flags and moves
+            // Enabling the script triggers its OnEnable, which resets its flags and moves
             // its cream.
             cream.GetComponent<myitemSript>().enabled = true;
         }

@@ -7,15 +7,13 @@ public class myitemSript : MonoBehaviour {
     public GameObject bag, Cream1, mypices;
     public Vector3 BagPos;
     /// <summary>
-    /// Static, so the flags are shared by every instance and survive scene loads until the next
-    /// OnEnable resets them.
+    /// Each item keeps its own flags; its OnEnable sets them again.
     /// </summary>
-    public static bool Fill_1,Fill_2;
+    public bool Fill_1,Fill_2;
 	// Use this for initialization
     private void OnEnable()
     {
-        // Both flags reset whenever any instance is enabled, which reopens Move_Bag and Stop_Move
-        // for all of them.
+        // Both flags reset when this item is enabled, which opens its Move_Bag and Stop_Move.
         Fill_1 = Fill_2 = true;
         if (Cream1)
         {

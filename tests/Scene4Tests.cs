@@ -60,6 +60,15 @@ public class Scene4Tests
 	}
 
 	[Fact]
+	public void ABagWithNoNextObjectStillHides()
+	{
+		Game.Play(4, "wait 2");
+		Game.Get("Bag1").GetComponent<BagMove>().NextObj = null;
+		Game.Run("send Bag1 Anim_Complete");
+		Assert.False(Game.Get("Bag1").activeInHierarchy);
+	}
+
+	[Fact]
 	public void BackKeyLoadsScene3()
 	{
 		Assert.Contains("scene 3 loads", Game.Play(4, "key escape"));

@@ -52,7 +52,10 @@ public class Scene8Tests
 		Assert.Null(Game.Get("fruitp").transform.GetChild(0).GetComponent<Drag>());
 		Game.At(-2.27f, 3.13f, Game.Get("Replay").transform.localPosition);
 		Game.At(2.4f, 3.13f, Game.Get("Eat_again").transform.localPosition);
-		Game.Run("send Scene8 Eat_Again1\nwait 1");
+		Game.Run("send Scene8 Eat_Again1\nwait 0.5");
+		Assert.InRange(Game.Get("Home").transform.localPosition.y, 3.2f, 5.9f);
+		Game.Run("wait 1");
+		Game.At(-0.67f, 6, Game.Get("Home").transform.localPosition);
 		Assert.Equal(0, Bites());
 		Game.At(-2.27f, 6, Game.Get("Replay").transform.localPosition);
 	}
