@@ -31,10 +31,12 @@ public class myitemSript : MonoBehaviour {
         // ends.
         Fill_2 = false;
         gameObject.GetComponent<Animator>().enabled = false;
+        // Both bag lines are skipped when the bag is missing.
         if(bag)
+        {
       bag.gameObject.transform.DOMove(new Vector3(7.89f, 1.62f, 0),0.5f).SetEase(Ease.Linear);
-       // Runs even when bag is missing, since only the previous line is guarded by the null check.
        bag.transform.GetChild(0).GetComponent<ParticleSystem>().Stop();
+        }
         GameObject.Find("Gud1").GetComponent<ParticleSystem>().Play();
         GameObject.Find("Bag_S").GetComponent<AudioSource>().Stop();
         GameObject.Find("Part_S").GetComponent<AudioSource>().Play();

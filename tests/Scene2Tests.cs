@@ -41,6 +41,15 @@ public class Scene2Tests
 	}
 
 	[Fact]
+	public void AnItemWithNoBagStillHandsOnThePiece()
+	{
+		Game.Play(2, "wait 1.5\ndown 1.66 -2.82\nmove -1 -1 10\nup\nwait 0.6");
+		Game.Get("Cream1").GetComponent<myitemSript>().bag = null;
+		Game.Run("send Cream1 stopMyanim\nwait 1.5");
+		Assert.NotNull(Game.Get("Piece2").GetComponent<Drag>());
+	}
+
+	[Fact]
 	public void SecondPassStillBringsNext()
 	{
 		Game.Play(2);
